@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Xunit.Abstractions;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("ChoyStick2IpSetting.Tests.CloseLast", "ChoyStick2IpSetting.Tests")]
+
+namespace ChoyStick2IpSetting.Tests
+{
+    /// <summary>
+    /// The window binds UDP 50126 for the life of the process, so every test shares one window,
+    /// run by Application.Run on its own thread, and the close test runs last.
+    /// </summary>
+    static class Window
+    {
+        static readonly Lazy<frmMainWindow> form = new Lazy<frmMainWindow>(() =>
+        {
+            frmMainWindow created = null;
+            var shown = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                created = new frmMainWindow();
+                created.Shown += (s, e) => shown.Set();
+                Application.Run(created);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            shown.WaitOne();
+            return created;
+        });
+
+        public static frmMainWindow Form => form.Value;
+
+        public static T Call<T>(Func<T> f)
+        {
+            try { return (T)Form.Invoke(f); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static void Do(Action a) => Form.Invoke(a);
+
+        public static T Control<T>(string name) where T : Control => (T)Form.Controls.Find(name, true)[0];
+
+        public static T Field<T>(string name) =>
+            (T)typeof(frmMainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+
+        /// <summary>Starts a private method of the window on its thread without waiting for it.</summary>
+        public static IAsyncResult Begin(string method) =>
+            Form.BeginInvoke((Func<object>)(() => typeof(frmMainWindow)
+                .GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Form, method.EndsWith("_Click") ? new object[] { null, EventArgs.Empty } : null)));
+
+        /// <summary>
+        /// Waits until the call ends (null) or a message box opens, which gets the answer; returns
+        /// the box's text.
+        /// </summary>
+        public static string Answer(IAsyncResult call, DialogResult answer = DialogResult.OK, int seconds = 10)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(50))
+            {
+                string text = Call(() =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form);
+                    if (box == null)
+                        return null;
+                    string shownText = (string)box.GetType()
+                        .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.DialogResult = answer;
+                    return shownText;
+                });
+                if (text != null)
+                    return text;
+                if (call.IsCompleted)
+                    return null;
+            }
+            throw new TimeoutException("neither an end nor a message box");
+        }
+    }
+
+    public class CloseLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
+            collections.OrderBy(c => c.DisplayName.EndsWith(nameof(CloseTests)));
+    }
+}
