@@ -50,17 +50,18 @@ namespace ChoyStick2IpSetting.Tests
         public static T Field<T>(string name) =>
             (T)typeof(frmMainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 
-        /// <summary>Starts a private method of the window on its thread without waiting for it.</summary>
-        public static IAsyncResult Begin(string method) =>
-            Form.BeginInvoke((Func<object>)(() => typeof(frmMainWindow)
-                .GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Form, method.EndsWith("_Click") ? new object[] { null, EventArgs.Empty } : null)));
+        /// <summary>Calls a private method of the window; run it on the window's thread.</summary>
+        public static object Private(string method, params object[] args) =>
+            typeof(frmMainWindow).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
+
+        /// <summary>Starts an action on the window's thread without waiting, for what may show a message box.</summary>
+        public static IAsyncResult Begin(Action a) => Form.BeginInvoke(a);
 
         /// <summary>
-        /// Waits until the call ends (null) or a message box opens, which gets the answer; returns
-        /// the box's text.
+        /// Waits until a message box opens, which gets the answer, and returns its text once the box
+        /// and the call, if one is given, have ended; or null when the call ends without a box.
         /// </summary>
-        public static string Answer(IAsyncResult call, DialogResult answer = DialogResult.OK, int seconds = 10)
+        public static string Answer(IAsyncResult call = null, DialogResult answer = DialogResult.OK, int seconds = 10)
         {
             for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(50))
             {
@@ -75,8 +76,12 @@ namespace ChoyStick2IpSetting.Tests
                     return shownText;
                 });
                 if (text != null)
+                {
+                    while (!Call(() => Form.Enabled && Application.OpenForms.Count == 1) || call != null && !call.IsCompleted)
+                        Thread.Sleep(50);
                     return text;
-                if (call.IsCompleted)
+                }
+                if (call != null && call.IsCompleted)
                     return null;
             }
             throw new TimeoutException("neither an end nor a message box");
