@@ -61,9 +61,9 @@ namespace ChoyStick2IpSetting.Tests
         /// Waits until a message box opens, which gets the answer, and returns its text once the box
         /// and the call, if one is given, have ended; or null when the call ends without a box.
         /// </summary>
-        public static string Answer(IAsyncResult call = null, DialogResult answer = DialogResult.OK, int seconds = 10)
+        public static string Answer(IAsyncResult call = null, DialogResult answer = DialogResult.OK)
         {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(50))
+            for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; Thread.Sleep(50))
             {
                 string text = Call(() =>
                 {
