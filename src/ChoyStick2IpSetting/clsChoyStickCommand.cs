@@ -97,18 +97,20 @@ namespace ChoyStick2IpSetting
             {
                 // Binding to the interface address makes the broadcast leave through the chosen
                 // adapter. A null address makes the constructor throw, and the catch below then
-                // drops the send.
-                UdpClient client = new UdpClient(new IPEndPoint(getHostIPAddress(), 0));
-                client.EnableBroadcast = true;
+                // drops the send. using closes the client also when Connect or Send throws.
+                using (UdpClient client = new UdpClient(new IPEndPoint(getHostIPAddress(), 0)))
+                {
+                    client.EnableBroadcast = true;
 
 
-                client.Connect(new IPEndPoint(IPAddress.Broadcast, pcToUnitPort));
+                    client.Connect(new IPEndPoint(IPAddress.Broadcast, pcToUnitPort));
 
-                // 送信
-                client.Send(command, command.Length);
+                    // 送信
+                    client.Send(command, command.Length);
 
-                // UDP通信クラスを閉じます
-                client.Close();
+                    // UDP通信クラスを閉じます
+                    client.Close();
+                }
             }
             catch
             {

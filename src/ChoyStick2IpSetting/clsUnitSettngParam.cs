@@ -81,9 +81,8 @@ namespace ChoyStick2IpSetting
         public bool sendUnitSetting(String user, String password, string macaddr)
         {
             bool retv = false;
-            // The 32-character limit matches the user id field size only while every character is
-            // one UTF-8 byte.
-            if (user.Length > 0 && user.Length <= 32)
+            // The user id is sent as UTF-8, so its 32-byte field limits the bytes, not the characters.
+            if (user.Length > 0 && System.Text.Encoding.UTF8.GetByteCount(user) <= 32)
             {
                 if (password.Length > 0)
                 {

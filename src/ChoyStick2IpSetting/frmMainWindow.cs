@@ -386,8 +386,18 @@ namespace ChoyStick2IpSetting
         private void choyStickReceiveThread()
         {
             // The same port is bound for the whole run. This thread is a background thread, so a
-            // Receive blocked here does not keep the process alive after the form closes.
-            UdpClient udpReceiver = new UdpClient((int)clsChoyStickCommand.pcFromUnitPort);
+            // Receive blocked here does not keep the process alive after the form closes. When
+            // another program holds the port, the user is told and the window stays open.
+            UdpClient udpReceiver;
+            try
+            {
+                udpReceiver = new UdpClient((int)clsChoyStickCommand.pcFromUnitPort);
+            }
+            catch (SocketException)
+            {
+                MessageBox.Show("受信ポート(" + clsChoyStickCommand.pcFromUnitPort + ")を開けません\n本体からの応答を受信できません", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             udpReceiver.EnableBroadcast = true;
 
             IPEndPoint endPoint = new IPEndPoint(IPAddress.Any, (int)clsChoyStickCommand.pcFromUnitPort);

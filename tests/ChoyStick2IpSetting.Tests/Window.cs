@@ -8,13 +8,14 @@ using Xunit;
 using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
-[assembly: TestCollectionOrderer("ChoyStick2IpSetting.Tests.CloseLast", "ChoyStick2IpSetting.Tests")]
+[assembly: TestCollectionOrderer("ChoyStick2IpSetting.Tests.WindowLifeOrder", "ChoyStick2IpSetting.Tests")]
 
 namespace ChoyStick2IpSetting.Tests
 {
     /// <summary>
     /// The window binds UDP 50126 for the life of the process, so every test shares one window,
-    /// run by Application.Run on its own thread, and the close test runs last.
+    /// run by Application.Run on its own thread. The busy-port test runs before the window exists,
+    /// and the close test runs last.
     /// </summary>
     static class Window
     {
@@ -88,9 +89,9 @@ namespace ChoyStick2IpSetting.Tests
         }
     }
 
-    public class CloseLast : ITestCollectionOrderer
+    public class WindowLifeOrder : ITestCollectionOrderer
     {
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
-            collections.OrderBy(c => c.DisplayName.EndsWith(nameof(CloseTests)));
+            collections.OrderBy(c => c.DisplayName.EndsWith(nameof(BusyPortTests)) ? 0 : c.DisplayName.EndsWith(nameof(CloseTests)) ? 2 : 1);
     }
 }
