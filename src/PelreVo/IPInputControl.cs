@@ -72,7 +72,9 @@ namespace PelreVo
                 IPTxtBox1.Text != "" &&
                 IPTxtBox2.Text != "" &&
                 IPTxtBox3.Text != "" &&
-                !UtilString.TrimHeadZeroString(IPTxtBox0.Text).Equals("0")       ) // OK
+                !UtilString.TrimHeadZeroString(IPTxtBox0.Text).Equals("0") &&
+                int.Parse(IPTxtBox0.Text) <= 255 && int.Parse(IPTxtBox1.Text) <= 255 &&
+                int.Parse(IPTxtBox2.Text) <= 255 && int.Parse(IPTxtBox3.Text) <= 255 ) // OK
             {
                 Address =   UtilString.TrimHeadZeroString(IPTxtBox0.Text) + "." +
                             UtilString.TrimHeadZeroString(IPTxtBox1.Text) + "." +
@@ -374,17 +376,16 @@ namespace PelreVo
         /// </summary>
         public static string SymbolRegexEscap(string symbol, string escapeSymbols)
         {
-            string retunStr = symbol;
+            string retunStr = "";
 
-            for (int i = 0; i < escapeSymbols.Length; i++)
+            // Each character of symbol is escaped at most once, so a backslash in escapeSymbols
+            // neither doubles the escapes already added nor loses its own.
+            for (int i = 0; i < symbol.Length; i++)
             {
-                string str = escapeSymbols[i].ToString();
-                string to_str = "\\" + str;
-                retunStr = retunStr.Replace(str, to_str);
+                string str = symbol[i].ToString();
+                string to_str = escapeSymbols.Contains(str) ? "\\" + str : str;
+                retunStr += to_str;
             }
-            // If escapeSymbols contains a backslash, later replacements would leave doubled
-            // backslashes; this folds each pair back to one.
-            retunStr = retunStr.Replace(@"\\", @"\");
             return retunStr;
         }
 

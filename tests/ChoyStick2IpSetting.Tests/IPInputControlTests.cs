@@ -22,7 +22,7 @@ namespace ChoyStick2IpSetting.Tests
         }
 
         [Fact]
-        public void IncompleteOrZeroFirstAddressesAreRejected()
+        public void IncompleteZeroFirstOrOutOfRangeAddressesAreRejected()
         {
             Assert.Throws<Exception>(() => Read("192.168.1", false));
             Assert.False(Window.Call(() => ip.isValid()));
@@ -30,6 +30,7 @@ namespace ChoyStick2IpSetting.Tests
             Assert.Throws<Exception>(() => Read("0.0.0.0", false));
             Assert.Equal("0.0.0.0", Read("000.0.00.0", true));
             Assert.Throws<Exception>(() => Read("0.0.0.1", true));
+            Assert.Throws<Exception>(() => Read("192.168.1.256", false));
         }
 
         [Fact]
