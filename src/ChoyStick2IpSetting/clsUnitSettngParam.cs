@@ -82,7 +82,7 @@ namespace ChoyStick2IpSetting
         {
             bool retv = false;
             // The user id is sent as UTF-8, so its 32-byte field limits the bytes, not the characters.
-            if (user.Length > 0 && System.Text.Encoding.UTF8.GetByteCount(user) <= 32)
+            if (user.Length > 0 && System.Text.Encoding.UTF8.GetByteCount(user) <= clsChoyStickCommand.UserIdLen)
             {
                 if (password.Length > 0)
                 {
