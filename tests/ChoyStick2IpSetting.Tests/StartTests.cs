@@ -50,8 +50,7 @@ namespace ChoyStick2IpSetting.Tests
                     for (int i = 0; i < 200 && box == null; i++, Thread.Sleep(50))
                         box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
                     Assert.NotNull(box);
-                    Assert.Equal("受信ポート(50126)を開けません\n本体からの応答を受信できません", box.GetType()
-                        .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    Assert.Equal("受信ポート(50126)を開けません\n本体からの応答を受信できません", Window.MessageText(box));
                     box.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
                     var receiver = (Thread)typeof(frmMainWindow)
                         .GetField("receiveResponseThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

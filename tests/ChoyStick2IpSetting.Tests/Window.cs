@@ -58,6 +58,10 @@ namespace ChoyStick2IpSetting.Tests
         /// <summary>Starts an action on the window's thread without waiting, for what may show a message box.</summary>
         public static IAsyncResult Begin(Action a) => Form.BeginInvoke(a);
 
+        /// <summary>The text that an open message box shows.</summary>
+        public static string MessageText(Form box) => (string)box.GetType()
+            .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+
         /// <summary>
         /// Waits until a message box opens, which gets the answer, and returns its text once the box
         /// and the call, if one is given, have ended; or null when the call ends without a box.
@@ -71,8 +75,7 @@ namespace ChoyStick2IpSetting.Tests
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form);
                     if (box == null)
                         return null;
-                    string shownText = (string)box.GetType()
-                        .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    string shownText = MessageText(box);
                     box.DialogResult = answer;
                     return shownText;
                 });
