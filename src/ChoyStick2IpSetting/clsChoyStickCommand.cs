@@ -236,7 +236,7 @@ namespace ChoyStick2IpSetting
         {
             responseType Ret = responseType.Invaild_Data;
 
-            if (response.Length == (int)commandLen &&
+            if (response.Length == commandLen &&
                 getCheckSum(response) == response[commandLen - 1])
             {
                 if (response[0] == 'r' && response[1] == 'm')
@@ -277,7 +277,7 @@ namespace ChoyStick2IpSetting
                 Array.Copy(resData, indexDns, dns, 0, DnsLen);
 
                 // Web port is read big-endian, the same way it is written, e.g. 0x1F,0x90 -> 8080.
-                int port = resData[indexWebPort] * (int)256 + resData[indexWebPort + 1];
+                int port = resData[indexWebPort] * 256 + resData[indexWebPort + 1];
 
                 paramData = new clsUnitSettngParam(macAddr, ip, mask, gateway, dns, port);
             }

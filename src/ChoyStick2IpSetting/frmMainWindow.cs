@@ -391,7 +391,7 @@ namespace ChoyStick2IpSetting
             UdpClient udpReceiver;
             try
             {
-                udpReceiver = new UdpClient((int)clsChoyStickCommand.pcFromUnitPort);
+                udpReceiver = new UdpClient(clsChoyStickCommand.pcFromUnitPort);
             }
             catch (SocketException)
             {
@@ -400,7 +400,7 @@ namespace ChoyStick2IpSetting
             }
             udpReceiver.EnableBroadcast = true;
 
-            IPEndPoint endPoint = new IPEndPoint(IPAddress.Any, (int)clsChoyStickCommand.pcFromUnitPort);
+            IPEndPoint endPoint = new IPEndPoint(IPAddress.Any, clsChoyStickCommand.pcFromUnitPort);
 
             while (this.isAppRun == true)
             {
@@ -507,7 +507,7 @@ namespace ChoyStick2IpSetting
 		        if (validSubnetMask == true)
 		        {
 			        if ((ipaddr == (ipaddr & subnetMask)) ||
-					        (ipaddr == (ipaddr | (subnetMask ^ (UInt32)0xFFFFFFFF))))
+					        (ipaddr == (ipaddr | (subnetMask ^ 0xFFFFFFFF))))
 			        {
 				        throw new Exception();
 			        }
@@ -536,7 +536,7 @@ namespace ChoyStick2IpSetting
 		        if (validSubnetMask == true)
 		        {
 			        if ((gateway == (ipaddr & subnetMask)) ||
-					        (gateway == (ipaddr | (subnetMask ^ (UInt32)0xFFFFFFFF))) ||
+					        (gateway == (ipaddr | (subnetMask ^ 0xFFFFFFFF))) ||
 					        ((gateway & subnetMask) != (ipaddr & subnetMask)))
 			        {
 				        throw new Exception();
@@ -567,7 +567,7 @@ namespace ChoyStick2IpSetting
 		        if (validSubnetMask == true)
 		        {
 			        if ((dns == (ipaddr & subnetMask)) ||
-					        (dns == (ipaddr | (subnetMask ^ (UInt32)0xFFFFFFFF))))
+					        (dns == (ipaddr | (subnetMask ^ 0xFFFFFFFF))))
 			        {
 				        throw new Exception();
 			        }
