@@ -319,7 +319,7 @@ namespace ChoyStick2IpSetting
             {
                 case clsChoyStickCommand.responseType.UnitInfoResponse:
                     // 本体情報
-                    if (clsChoyStickCommand.getErrorCode(response)==0)
+                    if (clsChoyStickCommand.getErrorCode(response) == clsChoyStickCommand.NoErrorCode)
                     {
                         clsUnitSettngParam newUnit = clsChoyStickCommand.createUnitSettingParam(response);
 
@@ -339,7 +339,7 @@ namespace ChoyStick2IpSetting
                     {
                         switch (tmpUnitParam.receiveUnitSettingResponse(response))
                         {
-                            case '\0':   // 成功(再起動不要)
+                            case clsChoyStickCommand.NoErrorCode:   // 成功(再起動不要)
                                 MessageBox.Show("設定が完了しました", "設定完了", MessageBoxButtons.OK);
                                 // Only the two success codes copy the sent values into the listed
                                 // unit. Every other code leaves it as before and just clears the
@@ -349,7 +349,7 @@ namespace ChoyStick2IpSetting
                                 this.settingUnitParam = null;
                                 this.tmpUnitParam = null;
                                 break;
-                            case 'r': // 成功(再起動必須)
+                            case clsChoyStickCommand.NoErrorRebootCode: // 成功(再起動必須)
                                 MessageBox.Show("本体ネットワーク設定が変更されました\n機器は自動的に再起動します\n起動するまでしばらくお待ちください", "設定完了", MessageBoxButtons.OK);
                                 this.settingUnitParam.updateParameter(this.tmpUnitParam);
                                 this.redrawUnitList();
@@ -357,13 +357,13 @@ namespace ChoyStick2IpSetting
                                 this.tmpUnitParam = null;
                                 break;
 
-                            case 'p': // 認証エラー
+                            case clsChoyStickCommand.PasswordErrorCode: // 認証エラー
                                 MessageBox.Show("ユーザー認証に失敗しました", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 this.settingUnitParam = null;
                                 this.tmpUnitParam = null;
                                 break;
 
-                            case 't': // タイムアウト
+                            case clsChoyStickCommand.TimeoutErrorCode: // タイムアウト
                                 MessageBox.Show("機器から応答がありません", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 this.settingUnitParam = null;
                                 this.tmpUnitParam = null;
