@@ -65,7 +65,7 @@ namespace ChoyStick2IpSetting
             this.IpAddress = src.IpAddress;
             this.SubnetMask = src.SubnetMask;
             this.Gateway = src.Gateway;
-            Array.Copy(src.macAddr, 0, this.macAddr, 0, clsChoyStickCommand.MacAddrLen); ;
+            Array.Copy(src.macAddr, 0, this.macAddr, 0, clsChoyStickCommand.MacAddrLen);
             MacAddrStr = src.MacAddrStr;
             MacAddrStrNoColon = src.MacAddrStrNoColon;
             DnsAddr = src.DnsAddr;
