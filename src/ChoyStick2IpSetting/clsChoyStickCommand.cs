@@ -97,7 +97,7 @@ namespace ChoyStick2IpSetting
             {
                 // Binding to the interface address makes the broadcast leave through the chosen
                 // adapter. A null address makes the constructor throw, and the catch below then
-                // drops the send. using closes the client also when Connect or Send throws.
+                // drops the send. using closes the client, also when Connect or Send throws.
                 using (UdpClient client = new UdpClient(new IPEndPoint(getHostIPAddress(), 0)))
                 {
                     client.EnableBroadcast = true;
@@ -107,9 +107,6 @@ namespace ChoyStick2IpSetting
 
                     // 送信
                     client.Send(command, command.Length);
-
-                    // UDP通信クラスを閉じます
-                    client.Close();
                 }
             }
             catch
